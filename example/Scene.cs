@@ -32,7 +32,7 @@ meet(scene.player, last("enemy"), "ball meets a snowman");
 public class Scene {
 	public GameObject player, endMenu, terrain, mug, snowman, nitro, passed, tree;
 	public Rigidbody ball;
-	public Transform cam, sun, land;
+	public Transform cam, sun;
 	public Text score, distance;
 
 	public Scene() {
@@ -64,7 +64,6 @@ public class Scene {
 		sun.gameObject.AddComponent<Spinz>().sun = sun;
 
 		terrain = item("Terrain");
-		land = terrain.transform;
 		mug = item("Mug");
 		nitro = item("Nitro");
 		snowman = item("enemy");
@@ -75,9 +74,9 @@ public class Scene {
 		spawn.isasnowman = snowman;
 		spawn.isanitro = nitro;
 		spawn.terrain1 = terrain;
-		spawn.land1 = land;
+		spawn.land1 = terrain.transform;
 		spawn.middleThing1 = new GameObject().transform;
-		spawn.middleThing1.SetParent(land);
+		spawn.middleThing1.SetParent(terrain.transform);
 
 		passed = item("Untagged");
 		passed.AddComponent<DestroyOld>().self = terrain;

@@ -7,7 +7,7 @@ public class JobTests {
 	Scene scene = new Scene();
 
 	static void meet(GameObject a, GameObject b) => Engine.Meet(a.GetComponent<Collider>(), b.GetComponent<Collider>());
-	GameObject[] spawned(string tag) => GameObject.FindGameObjectsWithTag(tag).Where(g => g.transform.parent == scene.land).ToArray();
+	GameObject[] spawned(string tag) => GameObject.FindGameObjectsWithTag(tag).Where(g => g.transform.parent == scene.terrain.transform).ToArray();
 
 	[Fact]
 	public void RollAndSteer() {
@@ -104,7 +104,7 @@ public class JobTests {
 		Assert.InRange(spawned("Mug").Length, 1, 4);
 		Assert.InRange(spawned("enemy").Length, 7, 14);
 		Assert.InRange(spawned("Nitro").Length, 1, 2);
-		scene.land.position.z = 100;
+		scene.terrain.transform.position.z = 100;
 		meet(scene.player, scene.terrain);
 		Assert.Equal(600, GameObject.FindGameObjectsWithTag("Terrain").Last().transform.position.z);
 	}

@@ -75,8 +75,7 @@ public class Scene {
 		spawn.isanitro = nitro;
 		spawn.terrain1 = terrain;
 		spawn.land1 = terrain.transform;
-		spawn.middleThing1 = new GameObject().transform;
-		spawn.middleThing1.SetParent(terrain.transform);
+		spawn.middleThing1 = terrain.transform;
 
 		passed = item("Untagged");
 		passed.AddComponent<DestroyOld>().self = terrain;

@@ -106,7 +106,12 @@ public class JobTests {
 		Assert.InRange(spawned("Nitro").Length, 1, 2);
 		scene.terrain.transform.position.z = 100;
 		meet(scene.player, scene.terrain);
-		Assert.Equal(600, GameObject.FindGameObjectsWithTag("Terrain").Last().transform.position.z);
+		var piece = GameObject.FindGameObjectsWithTag("Terrain").Last().transform;
+		Assert.Equal(600, piece.position.z);
+		Engine.Frame(0.02f);
+		var items = new[] { "Mug", "enemy", "Nitro" }.SelectMany(GameObject.FindGameObjectsWithTag).Where(g => g.transform.parent == piece).ToArray();
+		Assert.NotEmpty(items);
+		Assert.All(items, g => Assert.InRange(g.transform.position.z - piece.position.z, -240, 240));
 	}
 
 	[Fact]

@@ -7,7 +7,7 @@ public class JobTests {
 	Scene scene = new Scene();
 
 	static void meet(GameObject a, GameObject b) => Engine.Meet(a.GetComponent<Collider>(), b.GetComponent<Collider>());
-	GameObject[] spawned(string tag) => GameObject.FindGameObjectsWithTag(tag).Where(g => g.transform.parent == scene.terrain.transform).ToArray();
+	GameObject[] spawned(string tag, Transform on = null) => GameObject.FindGameObjectsWithTag(tag).Where(g => g.transform.parent == (on ?? scene.terrain.transform)).ToArray();
 
 	[Fact]
 	public void RollAndSteer() {
@@ -109,7 +109,7 @@ public class JobTests {
 		var piece = GameObject.FindGameObjectsWithTag("Terrain").Last().transform;
 		Assert.Equal(600, piece.position.z);
 		Engine.Frame(0.02f);
-		var items = new[] { "Mug", "enemy", "Nitro" }.SelectMany(GameObject.FindGameObjectsWithTag).Where(g => g.transform.parent == piece).ToArray();
+		var items = new[] { "Mug", "enemy", "Nitro" }.SelectMany(tag => spawned(tag, piece)).ToArray();
 		Assert.NotEmpty(items);
 		Assert.All(items, g => Assert.InRange(g.transform.position.z - piece.position.z, -240, 240));
 	}

@@ -18,7 +18,7 @@ public class Treez : MonoBehaviour {
     void OnTriggerEnter(Collider other) {
         // Ends the run when this obstacle's trigger overlaps a collider tagged "Terrain".
         if (other.tag == "Terrain") {
-            Destroy(player);
+            Destroy(player.gameObject);
             endMenu.SetActive(true);
         }
     }

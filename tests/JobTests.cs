@@ -61,7 +61,7 @@ public class JobTests {
 	[Fact]
 	public void TreeEndsTheRun() {
 		meet(scene.tree, scene.terrain);
-		Assert.Null(scene.player.GetComponent<Rigidbody>());
+		Assert.False(scene.player.activeSelf);
 		Assert.True(scene.endMenu.activeSelf);
 	}
 

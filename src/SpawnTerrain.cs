@@ -20,9 +20,7 @@ public class SpawnTerrain : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-	    // Random.Range is evaluated again on every loop check, so the count is not a single draw
-	    // between 1 and 4.
-	    for(int o = 0; o < Random.Range(1, 5); o++) {
+	    for(int o = 0, n = Random.Range(1, 5); o < n; o++) {
             mugz = Instantiate(isamug, middleThing1.position, middleThing1.rotation) as GameObject;
             // Each item is scattered randomly around middleThing1 and parented to land1, so it
             // moves and is destroyed with that land.
@@ -32,13 +30,13 @@ public class SpawnTerrain : MonoBehaviour {
 
         // Snowmen are scattered within 200 units of the centre, a tighter spread than the mugs'
         // 240.
-        for(int x = 0; x < Random.Range(7,15); x++) {
+        for(int x = 0, n = Random.Range(7,15); x < n; x++) {
             snowmanz = Instantiate(isasnowman, middleThing1.position, middleThing1.rotation) as GameObject;
             snowmanz.transform.position = snowmanz.transform.position + new Vector3(Random.Range(-200f, 200f), 0, Random.Range(-200f, 200f));
             snowmanz.transform.SetParent(land1);
         }
 
-        for(int y = 0; y < Random.Range(1,3); y++) {
+        for(int y = 0, n = Random.Range(1,3); y < n; y++) {
             nitroz = Instantiate(isanitro, middleThing1.position, middleThing1.rotation) as GameObject;
             nitroz.transform.position = nitroz.transform.position + new Vector3(Random.Range(-200f, 200f), 0, Random.Range(-200f, 200f));
             nitroz.transform.SetParent(land1);

@@ -9,7 +9,6 @@ namespace UnityEngine {
 	public class Object {
 		public static void Destroy(Object obj) {
 			if (obj is GameObject g) g.remove();
-			else if (obj is Component c) c.gameObject.components.Remove(c);
 		}
 
 		// Fields that point at the original or its components point at the copy, as in the engine.

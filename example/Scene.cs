@@ -1,4 +1,4 @@
-// The start: builds in code the objects that the scripts' fields name, wired as the game's scene
+// The example: builds in code the objects that the scripts' fields name, wired as the game's scene
 // would be, then runs frames holding "d", says which colliders meet, and prints what the game shows.
 using System;
 using System.Linq;

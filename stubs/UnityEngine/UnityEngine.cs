@@ -1,4 +1,4 @@
-// A stand-in for the Unity engine: only what the game's scripts, the start and the tests call.
+// A stand-in for the Unity engine: only what the game's scripts, the example and the tests call.
 // Engine is the engine's own part: it runs frames and says when two colliders meet.
 using System;
 using System.Collections.Generic;

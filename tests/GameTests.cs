@@ -2,8 +2,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// One test a job of ../shared/JOBS.md on the start's scene, then the branches the jobs rest on.
-public class JobTests {
+// One test for each thing the scripts do, on the example's scene, then the branches they rest on.
+public class GameTests {
 	Scene scene = new Scene();
 
 	static void meet(GameObject a, GameObject b) => Engine.Meet(a.GetComponent<Collider>(), b.GetComponent<Collider>());

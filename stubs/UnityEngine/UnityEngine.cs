@@ -124,7 +124,7 @@ namespace UnityEngine {
 	public static class Random {
 		static System.Random draw = new System.Random();
 		public static int Range(int min, int max) => draw.Next(min, max);
-		public static float Range(float min, float max) => min + (max - min) * draw.Next() / (float)(int.MaxValue - 1);
+		public static float Range(float min, float max) => min + (max - min) * draw.Next() / (int.MaxValue - 1);
 	}
 
 	public static class Input {
